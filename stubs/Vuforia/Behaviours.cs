@@ -64,9 +64,9 @@ namespace Vuforia
         }
 
         private readonly List<ITrackableEventHandler> handlers = new List<ITrackableEventHandler>();
+        private Status status;
 
         public string TrackableName { get; set; }
-        public Status CurrentStatus { get; private set; }
 
         public void RegisterTrackableEventHandler(ITrackableEventHandler handler)
         {
@@ -76,8 +76,8 @@ namespace Vuforia
         /// <summary>The host's call: the camera finds or loses the target.</summary>
         public void SetStatus(Status newStatus)
         {
-            Status previousStatus = CurrentStatus;
-            CurrentStatus = newStatus;
+            Status previousStatus = status;
+            status = newStatus;
             foreach (var handler in handlers.ToList())
             {
                 handler.OnTrackableStateChanged(previousStatus, newStatus);
