@@ -153,7 +153,7 @@ Vuforia.ITrackableEventHandler
             {
                 PlayerPrefs.SetString("nameModel", imageTargetsAugment[_current].name);
 
-                displayLevels = true;
+                displayLevels = imageTargetsAugment.Length > 1;
             }else
             {
                 displayLevels = false;

@@ -18,7 +18,7 @@ public class ScanModeLoadPlans : MonoBehaviour
     int totalModel=1;
     
     //Array containing client and models names
-    private string[] listModels;
+    private string[] listModels = new string[0];
     
     private float barDisplay;
 
@@ -81,8 +81,7 @@ public class ScanModeLoadPlans : MonoBehaviour
         getModelsName();
         Vuforia.ObjectTracker objectTracker = Vuforia.TrackerManager.Instance.GetTracker<Vuforia.ObjectTracker>();
         
-        // Requires getModelsName to have filled listModels; it stays null when the Java array is
-        // null.
+        // Filled by getModelsName; it stays empty when the Java array is null.
         totalModel = listModels.Length;
 
         //Loop in all models
@@ -100,16 +99,22 @@ public class ScanModeLoadPlans : MonoBehaviour
                 || !System.IO.File.Exists(Application.persistentDataPath + "/" + modelName + ".xml"))
             {
                 
-                // A download happens when either file is missing, and then both are fetched and
-                // overwritten.
+                // A download happens when either file is missing, and then both are fetched; each
+                // one that arrives overwrites its file.
                 WWW request = new WWW(URL + model + ".dat");
                 yield return request;
-                System.IO.File.WriteAllBytes(Application.persistentDataPath + "/" + modelName + ".dat", request.bytes);
+                if (string.IsNullOrEmpty(request.error))
+                    System.IO.File.WriteAllBytes(Application.persistentDataPath + "/" + modelName + ".dat", request.bytes);
+                else
+                    Debug.LogError(request.error);
 
                 
                 request = new WWW(URL + model + ".xml");
                 yield return request;
-                System.IO.File.WriteAllBytes(Application.persistentDataPath + "/" + modelName + ".xml", request.bytes);
+                if (string.IsNullOrEmpty(request.error))
+                    System.IO.File.WriteAllBytes(Application.persistentDataPath + "/" + modelName + ".xml", request.bytes);
+                else
+                    Debug.LogError(request.error);
                     
             }
 
@@ -145,7 +150,10 @@ public class ScanModeLoadPlans : MonoBehaviour
             AssetBundle bundle = www.assetBundle;
                
            
-            bundle.LoadAllAssets();
+            if (bundle != null)
+                bundle.LoadAllAssets();
+            else
+                Debug.LogError(www.error);
             
             // The scene inside the bundle must be named exactly after the model. Loading it
             // additively keeps the scenes loaded earlier.
@@ -180,8 +188,8 @@ public class ScanModeLoadPlans : MonoBehaviour
         AndroidJavaClass cls_request = new AndroidJavaClass("com.miterel.virtual.plan.VirtualPlanNativeActivity");
             
         AndroidJavaObject arrayContent = cls_request.CallStatic<AndroidJavaObject>("getModelsArray");
-        // A zero raw pointer means Java returned null, and listModels is left unset.
-        if (arrayContent.GetRawObject().ToInt32() != 0)
+        // A zero raw pointer means Java returned null, and listModels is left empty.
+        if (arrayContent.GetRawObject() != System.IntPtr.Zero)
         {
             listModels = AndroidJNIHelper.ConvertFromJNIArray<string[]>(arrayContent.GetRawObject());
         }

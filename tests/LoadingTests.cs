@@ -71,6 +71,32 @@ public class LoadingTests : IDisposable
         Assert.Empty(Application.loadedLevels);
     }
 
+    [Fact]
+    public void AModelTheServerLacksIsNotKeptAndStopsNothing()
+    {
+        Model("house", Dataset);
+        Program.Start(new[] { "c/missing", "c/house" });
+
+        Assert.True(Program.Load());
+        Assert.Contains(Path.Combine(data, "house.xml"), TrackerManager.Instance.GetTracker<ObjectTracker>().GetActiveDataSets().Select(d => d.Path));
+        Assert.False(File.Exists(Path.Combine(data, "missing.xml")));
+
+        // Once the server has it, the next start fetches it.
+        Model("missing", Dataset);
+        Host.Reset();
+        Assert.True(Program.Load());
+        Assert.Equal(Dataset, File.ReadAllText(Path.Combine(data, "missing.xml")));
+    }
+
+    [Fact]
+    public void NoModelListGoesStraightToTheViewer()
+    {
+        Program.Start(null);
+
+        Assert.True(Program.Load());
+        Assert.Equal(new[] { "scanModeEndPoint" }, Application.loadedLevels);
+    }
+
     [Theory]
     [InlineData("fr-FR", "Chargement", "RDC", "Etage", "Toit", "augmentedreality_fr", "manualmode_fr")]
     [InlineData("de-DE", "Loading", "Ground Floor", "Second Floor", "Roof", "augmentedreality", "manualmode")]

@@ -80,6 +80,11 @@ public class ViewerTests
         Viewer(levels);
         Program.Run("track house TRACKED");
         Assert.Equal(buttons, LevelButtons());
+
+        Camera("Camera").enabled = false;
+        Program.Run("track house NOT_FOUND");
+        Program.Run("track house TRACKED");
+        Assert.Equal(buttons, LevelButtons());
     }
 
     [Fact]
