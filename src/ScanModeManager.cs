@@ -97,14 +97,13 @@ public class ScanModeManager : MonoBehaviour
 
     void OnGUI()
     {
-        // sizeY is used as the button width and sizeX as its height.
-        int sizeX = 128, sizeY = 250;
+        int heightBtn = 128, widthBtn = 250;
         GUI.enabled = true;
 
         if (PlayerPrefs.GetInt("modeVR") == 1)
         {
 
-            if (GUI.Button(new Rect(0, Screen.height / 2 - sizeX / 2, sizeY, sizeX), arMode))
+            if (GUI.Button(new Rect(0, Screen.height / 2 - heightBtn / 2, widthBtn, heightBtn), arMode))
             {
                 PlayerPrefs.SetInt("modeVR", 0);
                 cam.enabled = false;
@@ -120,12 +119,12 @@ public class ScanModeManager : MonoBehaviour
             }
             // This disabled button only marks the current mode.
             GUI.enabled = false;
-            GUI.Button(new Rect(Screen.width - sizeY, Screen.height / 2 - sizeX / 2, sizeY, sizeX), vrMode);
+            GUI.Button(new Rect(Screen.width - widthBtn, Screen.height / 2 - heightBtn / 2, widthBtn, heightBtn), vrMode);
         }
         else if (PlayerPrefs.GetString("nameModel") != string.Empty)
         {
 
-            if (GUI.Button(new Rect(Screen.width - sizeY, Screen.height / 2 - sizeX / 2, sizeY, sizeX), vrMode))
+            if (GUI.Button(new Rect(Screen.width - widthBtn, Screen.height / 2 - heightBtn / 2, widthBtn, heightBtn), vrMode))
             {
                 PlayerPrefs.SetInt("modeVR", 1);
                 camAR.enabled = false;
@@ -136,7 +135,7 @@ public class ScanModeManager : MonoBehaviour
             }
 
             GUI.enabled = false;
-            GUI.Button(new Rect(0, Screen.height / 2 - sizeX / 2, sizeY, sizeX), arMode);
+            GUI.Button(new Rect(0, Screen.height / 2 - heightBtn / 2, widthBtn, heightBtn), arMode);
         }
     }
 
