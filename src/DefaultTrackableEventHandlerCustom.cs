@@ -52,7 +52,7 @@ Vuforia.ITrackableEventHandler
                 sizeObjet++;
         }
 
-        GameObject[] tempImageTargetsAugment = new GameObject[sizeObjet];
+        imageTargetsAugment = new GameObject[sizeObjet];
 
         //on recupère l'object correpondant a utilisation de la réalité augmentée
         foreach (Transform elem in tabObject)
@@ -60,17 +60,16 @@ Vuforia.ITrackableEventHandler
             // Fixed slots: 0 holds 3DRDC, 1 holds 3DTOIT and 2 holds 3D1. SetValue throws if a
             // slot is beyond the count, so a prefab with 3D1 needs three 3D-tagged objects.
             if (elem.gameObject.tag == "3DRDC")
-                tempImageTargetsAugment.SetValue(elem.gameObject, 0);
+                imageTargetsAugment.SetValue(elem.gameObject, 0);
 
             if (elem.gameObject.tag == "3DTOIT")
-                tempImageTargetsAugment.SetValue(elem.gameObject, 1);
+                imageTargetsAugment.SetValue(elem.gameObject, 1);
 
             if (elem.gameObject.tag == "3D1")
-                tempImageTargetsAugment.SetValue(elem.gameObject, 2);
+                imageTargetsAugment.SetValue(elem.gameObject, 2);
 
         }
 
-        imageTargetsAugment = tempImageTargetsAugment;
         //fin recup état d'origine de l'object (3D,esp_client etc...)
 
 
